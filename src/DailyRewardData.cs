@@ -7,13 +7,12 @@ public class DailyRewardData : ScriptableObject
     public int currentDay;
     public int playedDay;
     public string lastCheckin;
-    public List<DailyRewardInfor> lsDailyReward;
+    public List<DailyRewardInfor> lsDailyReward = new List<DailyRewardInfor>();
     public DailyRewardData(DailyRewardTempData data)
     {
         currentDay = data.currentDay;
         playedDay = data.playedDay;
         lastCheckin = data.lastCheckin;
-        // lsDailyReward has no initializer here, so it must already be set before AddRange runs.
         lsDailyReward.AddRange(data.lsDailyReward);
     }
 

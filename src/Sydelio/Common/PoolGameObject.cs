@@ -7,6 +7,7 @@ namespace Sydelio.Common
     public class PoolGameObject
     {
         private static PoolGameObject poolGameObject = new PoolGameObject();
+        public static PoolGameObject Instance { get { return poolGameObject; } }
 
         /// <summary>
         /// Containers are keyed by the template's instance ID, so each distinct template object

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EnemyBaseData : ScriptableObject
+{
+    public List<EnemyInfor> Datas;
+}

@@ -1,0 +1,5 @@
+public enum EnemyTypeID
+{
+    E41Hallo,
+    E42Hallo
+}

@@ -1,0 +1,5 @@
+public enum KnockDoorType
+{
+    BossJack,
+    BossVampire
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class UserData
+{
+    public int DVerion;
+    public string AppVersion;
+}
