@@ -26,11 +26,11 @@ public class CloudData
 
             if (Data.Count == 1) return maxVersion;
 
-            foreach (UserData removeData in Data)
+            foreach (UserData userData in Data)
             {
                 // Later records with an equal DVerion never replace, so among ties the last record
                 // wins only if it is itself a max.
-                if (removeData.DVerion > maxVersion.DVerion) maxVersion = removeData;
+                if (userData.DVerion > maxVersion.DVerion) maxVersion = userData;
             }
 
             return maxVersion;
@@ -59,19 +59,19 @@ public class CloudData
 
         for (int i = 0; i < Data.Count;)
         {
-            UserData rItem = Data[i];
+            UserData userData = Data[i];
 
-            if (String.IsNullOrEmpty(rItem.AppVersion))
+            if (String.IsNullOrEmpty(userData.AppVersion))
             {
                 Data.RemoveAt(i);
                 continue;
             }
 
-            Version ruAppVersion = new Version(rItem.AppVersion);
+            Version appVersion = new Version(userData.AppVersion);
 
             // Version overloads ==, so this compares parsed values: "1.2" and "1.2.0" differ
             // because the missing Build part counts as -1.
-            if (ruAppVersion == maxAppVersion && rItem.DVerion < maxVersion.DVerion)
+            if (appVersion == maxAppVersion && userData.DVerion < maxVersion.DVerion)
             {
                 Data.RemoveAt(i);
                 continue;
