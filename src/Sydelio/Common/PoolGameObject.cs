@@ -58,7 +58,7 @@ namespace Sydelio.Common
             }
         }
 
-        public System.Collections.Generic.IEnumerable<PoolBehaviour> GetAllocated(GameObject prefab)
+        public IEnumerable<PoolBehaviour> GetAllocated(GameObject prefab)
         {
             PoolContainer container;
             if (_containers.TryGetValue(prefab.GetInstanceID(), out container))
