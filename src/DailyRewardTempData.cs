@@ -25,9 +25,8 @@ public class DailyRewardTempData
         {
             if (lsDailyReward[i].isClaim == false)
             {
-                // Both branches give i, so this returns the first unclaimed index itself, unlike
-                // DailyRewardData, which steps back one.
-                return i == 0 ? 0 : i;
+                // The first unclaimed index itself, unlike DailyRewardData, which steps back one.
+                return i;
             }
         }
 
